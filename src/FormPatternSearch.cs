@@ -422,10 +422,9 @@ namespace PatternSearch2DTest {
          LotusAPI.Registry.SetValue("Preprocessing\\Alpha", double.Parse(tb_Alpha.Text));
          LotusAPI.Registry.SetValue("Preprocessing\\Beta", double.Parse(tb_Beta.Text));
 
-         // Index 0 ("ORIGINAL") gives 1 << -1; C# masks an int shift count to its low five bits,
-         // so that is 1 << 31, a negative radius. Indices 1 to 4 give radii 1, 2, 4 and 8,
-         // matching the BLUR_n labels.
-         this._blur_rad = 1 << (this.cbb_Blur.SelectedIndex - 1);
+         // Index 0 ("ORIGINAL") gives radius 0, the unsmoothed image. Indices 1 to 4 give radii
+         // 1, 2, 4 and 8, matching the BLUR_n labels.
+         this._blur_rad = this.cbb_Blur.SelectedIndex == 0 ? 0 : 1 << (this.cbb_Blur.SelectedIndex - 1);
          this._UpdateCrrImage();
       }
       /// <summary>
@@ -663,7 +662,7 @@ namespace PatternSearch2DTest {
                // UpdateSetting.
                this._finder = frm.Detector;
                this.lblMode.Text = "SINGLE";
-               this.ProcessCurrentImage();
+               this.UpdateSetting();
             }
          } catch (Exception ex) {
             DialogUtils.ShowErrMsg(ex.Message);

@@ -57,6 +57,8 @@ namespace LotusAPI.MV {
       /// <summary>A Gaussian of standard deviation radius, cut at twice that; radius 0 gives a
       /// copy.</summary>
       public Image Smooth(SmoothMethod method, int radius) {
+         if (radius < 0)
+            throw new ArgumentOutOfRangeException(nameof(radius));
          var src = (byte[])this.Data.Clone();
          if (radius <= 0)
             return new Image(this.Width, this.Height, this.Channels, src);

@@ -95,6 +95,15 @@ namespace PatternSearch2DTest.Tests {
          f.Fire("singlePatternToolStripMenuItem_Click");
       }
 
+      /// <summary>Connects the folder camera in the connect dialog.</summary>
+      public static void Connect(this Form f, string dir) {
+         OnDialog(d => {
+            ((LotusAPI.HW.CameraDevice)All(d).OfType<PropertyGrid>().First().SelectedObject).Address = dir;
+            d.Press("OK");
+         });
+         f.Fire("connectToolStripMenuItem_Click");
+      }
+
       /// <summary>The result grid's rows.</summary>
       public static System.Data.DataRow[] Rows(this Form f) =>
          ((System.Data.DataTable)f.Get<DataGridView>("dgv_Result").DataSource)?.Rows.Cast<System.Data.DataRow>().ToArray();

@@ -23,7 +23,7 @@ namespace PatternSearch2DTest.Tests {
             Assert.Equal("RUN", f.Get<CheckBox>("ckbLive").Text);
             Assert.Equal(5, f.Get<ComboBox>("cbb_Blur").Items.Count);
             Assert.True(new[] { "iv", "dgv_Result", "logView1", "statusStrip1", "tb_Alpha", "tb_Beta" }.All(c => f.Get<Control>(c).Visible));
-            var colors = ((ToolStripProfessionalRenderer)menu.Renderer).ColorTable;
+            var colors = ((ToolStripProfessionalRenderer)f.Get<ToolStripMenuItem>("fileToolStripMenuItem").DropDown.Renderer).ColorTable;
             Assert.IsType<ToolStripColorTable>(colors);
             Assert.True(colors.ToolStripDropDownBackground.GetBrightness() < 0.3);
             Assert.Equal(SolarizedColor.Base3, f.Get<ToolStripMenuItem>("openToolStripMenuItem").ForeColor);

@@ -178,6 +178,13 @@ namespace Abeo.Controls {
    /// <summary>Dark menu colours, so that light menu text shows on the drop-downs.</summary>
    public class ToolStripColorTable : ProfessionalColorTable {
       static readonly Color Back = Color.FromArgb(0, 43, 54), Hot = Color.FromArgb(0, 142, 212);
+
+      // Mono does not hand a menu strip's renderer on to its drop-downs as .NET does: they take
+      // the manager's renderer, so that one gets these colours too.
+      public ToolStripColorTable() {
+         ToolStripManager.Renderer = new ToolStripProfessionalRenderer(this);
+      }
+
       public override Color ToolStripDropDownBackground => Back;
       public override Color ImageMarginGradientBegin => Back;
       public override Color ImageMarginGradientMiddle => Back;
@@ -191,5 +198,8 @@ namespace Abeo.Controls {
       public override Color MenuItemPressedGradientEnd => Back;
       public override Color MenuStripGradientBegin => Back;
       public override Color MenuStripGradientEnd => Back;
+      public override Color ToolStripGradientBegin => Back;
+      public override Color ToolStripGradientMiddle => Back;
+      public override Color ToolStripGradientEnd => Back;
    }
 }

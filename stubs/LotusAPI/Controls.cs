@@ -22,7 +22,7 @@ namespace LotusAPI.Controls {
       public int UpdateInterval { get; set; }
    }
 
-   /// <summary>Writes messages into a log view, from any thread.</summary>
+   /// <summary>Writes error messages into a log view, from any thread.</summary>
    public class LogViewLogger {
       readonly LogView _view;
 
@@ -30,10 +30,10 @@ namespace LotusAPI.Controls {
          this._view = view;
       }
 
-      public void Write(string msg, bool error) {
+      public void Write(string msg) {
          Action add = () => {
             this._view.SelectionStart = this._view.TextLength;
-            this._view.SelectionColor = error ? this._view.ColorError : this._view.ColorNormal;
+            this._view.SelectionColor = this._view.ColorError;
             this._view.AppendText(msg + Environment.NewLine);
          };
          if (this._view.IsHandleCreated && this._view.InvokeRequired)

@@ -23,7 +23,7 @@ namespace LotusAPI {
       }
 
       public static void Error(string msg) {
-         lock (_loggers) _loggers.ForEach(l => l.Write(msg, true));
+         lock (_loggers) _loggers.ForEach(l => l.Write(msg));
       }
    }
 
@@ -63,7 +63,6 @@ namespace LotusAPI {
       public Json(CBORObject cbor) { this.Cbor = cbor; }
       public byte[] CBOR => this.Cbor.EncodeToBytes();
       public static Json FromCBOR(byte[] data) => data is null ? null : new Json(CBORObject.DecodeFromBytes(data));
-      public override string ToString() => this.Cbor.ToJSONString();
    }
 
    /// <summary>Maps an object's public read/write properties to JSON and back.</summary>

@@ -32,8 +32,6 @@ namespace LotusAPI.MV {
          this.Data = data ?? new byte[width * height * channels];
       }
 
-      internal byte this[int x, int y] => this.Data[y * this.Width + x];
-
       public static Image FromFile(string path) {
          using (var bmp = new Bitmap(path)) {
             var img = new Image(bmp.Width, bmp.Height, 3);

@@ -389,11 +389,14 @@ namespace PatternSearch2DTest {
             if (this._img is null)
                return;
 
-            this._gimg = this._img.Smooth(SmoothMethod.Gaussian, this._blur_rad);
-            // Alpha scales and Beta offsets every pixel after smoothing, e.g. alpha 1.5 and beta
-            // -20 turn 100 into 130. The text boxes enforce doubles, but a parse failure here is
-            // swallowed by the empty catch and leaves _gimg smoothed without the gain and offset.
-            this._gimg = this._gimg * double.Parse(tb_Alpha.Text) + double.Parse(tb_Beta.Text);
+            // The processed image is replaced under the search lock, so no search sees it half done.
+            lock (this._syncobj) {
+               this._gimg = this._img.Smooth(SmoothMethod.Gaussian, this._blur_rad);
+               // Alpha scales and Beta offsets every pixel after smoothing, e.g. alpha 1.5 and beta
+               // -20 turn 100 into 130. The text boxes enforce doubles, but a parse failure here is
+               // swallowed by the empty catch and leaves _gimg smoothed without the gain and offset.
+               this._gimg = this._gimg * double.Parse(tb_Alpha.Text) + double.Parse(tb_Beta.Text);
+            }
 
             this.BInvoke(() => {
                this.status_ImgSize.Text = $"{this._gimg.Width}x{this._gimg.Height}";
@@ -435,9 +438,12 @@ namespace PatternSearch2DTest {
          try {
             if (this._cam != null && this._cam.IsConnected) {
                this._cam.StartAcquisition();
-               this._cam.Trigger();
-               this._img = this._cam.Capture().ToGray();
-               this._cam.StopAcquisition();
+               try {
+                  this._cam.Trigger();
+                  this._img = this._cam.Capture().ToGray();
+               } finally {
+                  this._cam.StopAcquisition();
+               }
             }
          } catch (Exception e) {
             LotusAPI.Logger.Error(e.Message);
@@ -624,14 +630,20 @@ namespace PatternSearch2DTest {
          try {
             this._cam_model = JsonUtils.Read<CameraModel>(DialogUtils.OpenJsonFile("Import camera model"), BindingFlags.Instance | BindingFlags.Public);
             this.UpdateCalibInfo();
-         } catch { }
+         } catch (OperationCanceledException) {
+         } catch (Exception ex) {
+            LotusAPI.Logger.Error(ex.Message);
+         }
       }
 
       private void importPlaneToolStripMenuItem_Click(object sender, EventArgs e) {
          try {
             this._plane = JsonUtils.Read<Plane3f>(DialogUtils.OpenJsonFile("Import plane"), BindingFlags.Instance | BindingFlags.Public);
             this.UpdateCalibInfo();
-         } catch { }
+         } catch (OperationCanceledException) {
+         } catch (Exception ex) {
+            LotusAPI.Logger.Error(ex.Message);
+         }
       }
 
       /// <summary>

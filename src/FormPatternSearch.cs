@@ -286,14 +286,14 @@ namespace PatternSearch2DTest {
                   // The axis arrows and the label offset are divided by zoom, so they keep the
                   // same size on screen at any zoom.
                   float dscale = 1f / this.iv.ZoomFactor;
-                  sender.DrawArrowedLine(r.Position, r.Position + (r.Vx.ToPoint2f()) * 100 * dscale, Color.Red, 2, 15 * dscale);
-                  sender.DrawArrowedLine(r.Position, r.Position + (r.Vy.ToPoint2f()) * 100 * dscale, Color.Lime, 2, 15 * dscale);
+                  sender.DrawArrowedLine(r.Position, r.Position + r.Vx.ToPoint2f() * 100 * dscale, Color.Red, 2, 15 * dscale);
+                  sender.DrawArrowedLine(r.Position, r.Position + r.Vy.ToPoint2f() * 100 * dscale, Color.Lime, 2, 15 * dscale);
 
                   Point2f mid = new Point2f(r.RectPoints.Average(p => p.X), r.RectPoints.Average(p => p.Y));
                   sender.DrawLine(mid + new Point2f(-10, 0), mid + new Point2f(10, 0), col);
                   sender.DrawLine(mid + new Point2f(0, -10), mid + new Point2f(0, 10), col);
                   sender.DrawCircle(mid, 5, col);
-                  sender.DrawShadowText(string.Format("[{0}] {1}", i, r.Score.ToString("F2")), (float)r.Position.X, (float)r.Position.Y + 14 * dscale, Color.Magenta, fontSize: 14);
+                  sender.DrawShadowText(string.Format("[{0}] {1}", i, r.Score.ToString("F2")), r.Position.X, r.Position.Y + 14 * dscale, Color.Magenta, fontSize: 14);
                }
             } else if (this._mode == SearchMode.MultiPattern && this._multi_results != null) {
                for (int i = 0; i < this._multi_results.Length; i++) {
@@ -319,14 +319,14 @@ namespace PatternSearch2DTest {
                   });
 
                   float dscale = 1f / this.iv.ZoomFactor;
-                  sender.DrawArrowedLine(r.Position, r.Position + (r.Vx.ToPoint2f()) * 100 * dscale, Color.Red, 2, 15 * dscale);
-                  sender.DrawArrowedLine(r.Position, r.Position + (r.Vy.ToPoint2f()) * 100 * dscale, Color.Lime, 2, 15 * dscale);
+                  sender.DrawArrowedLine(r.Position, r.Position + r.Vx.ToPoint2f() * 100 * dscale, Color.Red, 2, 15 * dscale);
+                  sender.DrawArrowedLine(r.Position, r.Position + r.Vy.ToPoint2f() * 100 * dscale, Color.Lime, 2, 15 * dscale);
 
                   Point2f mid = new Point2f(r.RectPoints.Average(p => p.X), r.RectPoints.Average(p => p.Y));
                   sender.DrawLine(mid + new Point2f(-10, 0), mid + new Point2f(10, 0), col);
                   sender.DrawLine(mid + new Point2f(0, -10), mid + new Point2f(0, 10), col);
                   sender.DrawCircle(mid, 5, col);
-                  sender.DrawShadowText(string.Format("[{0}] {1}", i, r.Score.ToString("F2")), (float)r.Position.X, (float)r.Position.Y + 14 * dscale, Color.Magenta, fontSize: 14);
+                  sender.DrawShadowText(string.Format("[{0}] {1}", i, r.Score.ToString("F2")), r.Position.X, r.Position.Y + 14 * dscale, Color.Magenta, fontSize: 14);
                }
             }
          } catch {

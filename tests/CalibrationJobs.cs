@@ -4,7 +4,7 @@ namespace PatternSearch2DTest.Tests {
    using System.Windows.Forms;
    using Xunit;
 
-   /// <summary>Job 11: camera model and plane give world coordinates.</summary>
+   /// <summary>Camera model and plane give world coordinates.</summary>
    public class CalibrationJobs {
       [Fact]
       public void ModelAndPlaneAddTheTriangulatedPoint() {

@@ -9,7 +9,7 @@ namespace PatternSearch2DTest.Tests {
    using Xunit;
    using Image = LotusAPI.MV.Image;
 
-   /// <summary>Jobs 7 to 10: the camera, live RUN, its settings and their export.</summary>
+   /// <summary>The camera, live RUN, its settings and their export.</summary>
    public class CameraJobs {
       const BindingFlags Props = BindingFlags.Instance | BindingFlags.Public;
 

@@ -8,7 +8,7 @@ namespace PatternSearch2DTest.Tests {
    using LotusAPI.MV;
    using Xunit;
 
-   /// <summary>Jobs 5 and 6: single and multi pattern detectors, and the search they rest on.</summary>
+   /// <summary>Single and multi pattern detectors, and the search they rest on.</summary>
    public class DetectorJobs {
       static readonly Point[] Two = { new Point(20, 30), new Point(200, 150) };
 

@@ -10,7 +10,7 @@ namespace PatternSearch2DTest.Tests {
    using Xunit;
    using Image = LotusAPI.MV.Image;
 
-   /// <summary>Jobs 1 to 4, 12 and 13: start, files, pre-processing, log and closing.</summary>
+   /// <summary>Start, files, pre-processing, log and closing.</summary>
    public class FileJobs {
       static readonly Point[] One = { new Point(30, 40) };
 
